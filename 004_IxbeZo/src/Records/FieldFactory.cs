@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Reflection;
+
+namespace IxbeZo.Records
+{
+    public class FieldFactory
+    {
+        private readonly object owner;
+        readonly List<Field> fields;
+
+        public FieldFactory(object owner)
+        {
+            this.owner = owner;
+            fields = new List<Field>();
+        }
+
+        /// <summary>
+        /// Registers a field for the property chosen by the expression; each property may be
+        /// defined only once.
+        /// </summary>
+        public void AddField(Expression<Func<object>> getField, int? size = null, bool optional = false)
+        {
+            var property = Reflection.GetMember<PropertyInfo>(getField);
+
+            var fieldExists =
+                fields.Any(field => field.IsFor(property));
+
+            if (fieldExists)
+                throw new Exception("A field has already been defined for this property: " + property);
+
+            var field = new Field(property, owner, size, optional);
+            fields.Add(field);
+        }
+
+        /// <summary>
+        /// Fields are returned in the order they were added.
+        /// </summary>
+        public IEnumerable<Field> Results {
+            get { return fields; }
+        }
+    }
+}
