@@ -55,4 +55,28 @@ namespace IxbeZo
         public FieldValueInvalidException(String field, string message = defaultMessage) : base(field, message) { }
         public FieldValueInvalidException(Expression<Func<object>> field, string message = defaultMessage) : base(field, message) { }
     }
+
+    /// <summary>
+    /// A record class or a serialised type code that does not fit the known record types.
+    /// </summary>
+    public class RecordTypeException : Exception
+    {
+        [DebuggerStepThrough]
+        public RecordTypeException(string message, Exception innerException = null) : base(message, innerException) { }
+    }
+
+    /// <summary>
+    /// A file that could not be loaded: its name, its records or their order is wrong.
+    /// </summary>
+    public class WnoFileException : Exception
+    {
+        public string Path { get; private set; }
+
+        [DebuggerStepThrough]
+        public WnoFileException(string path, string message, Exception innerException = null)
+            : base(string.Format("{0}: {1}", path, message), innerException)
+        {
+            Path = path;
+        }
+    }
 }

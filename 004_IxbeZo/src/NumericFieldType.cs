@@ -27,6 +27,12 @@ namespace IxbeZo
         private const char padding = '0';
         private readonly Type numberType;
 
+        public NumericFieldType(Type numberType, int serialisedSize)
+            : base(serialisedSize, padding)
+        {
+            this.numberType = numberType;
+        }
+
         public static bool Supports(Type type)
         {
             return supportedTypes.Contains(type);
@@ -64,7 +70,7 @@ namespace IxbeZo
 
             // NumberStyles.None rejects signs, spaces and separators, so a padded chunk such as
             // "00042" parses to 42. Bad text throws FormatException.
-            var number = parseMethod.Invoke(null, arguments.ToArray());
+            var number = parseMethod.Invoke(null, BindingFlags.DoNotWrapExceptions, null, arguments.ToArray(), null);
 
             return (ValueType)number;
         }

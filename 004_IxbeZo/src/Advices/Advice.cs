@@ -18,5 +18,20 @@ namespace IxbeZo.Advices
         /// Adds no fields or rules. Subclasses declare their layout after RecordType.
         /// </summary>
         protected Advice() { }
+
+        /// <summary>
+        /// The advices' type codes: distinct two-digit codes that no other record uses. Being
+        /// protected, it hides the RecordType property only inside the advices' own declarations.
+        /// </summary>
+        protected new static class RecordType
+        {
+            public const byte GainAdvice = 20;
+            public const byte LossAdvice = 21;
+            public const byte RejectionAdvice = 22;
+            public const byte LongDistancePackageRedirectionCompletionAdvice = 23;
+            public const byte LongDistancePackageRedirectionLossAdvice = 24;
+            public const byte LongDistancePackageRedirectionRejectionAdvice = 25;
+            public const byte InvalidFormattedRequestAdvice = 29;
+        }
     }
 }

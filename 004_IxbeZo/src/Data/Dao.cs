@@ -86,10 +86,10 @@ namespace IxbeZo.Data
     {
       fileDate.EnsureIsDate();
 
-      // Rows are grouped into one file per distinct Sequence, with each row's advice Data
-      // collected under it.
-      var files = db.FetchOneToMany<AdviceFileDto, AdviceDto>(
-        file => file.Sequence, advice => advice.Data,
+      // Rows are grouped into one file per distinct Sequence, with each row's advice collected
+      // under it.
+      var files = db.FetchOneToMany<AdviceFileDto>(
+        file => file.Advice, file => file.Sequence,
         @"exec ixbezo.get_infile @file_date;", new { file_date = fileDate }
         );
 

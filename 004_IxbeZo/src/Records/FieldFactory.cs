@@ -19,9 +19,10 @@ namespace IxbeZo.Records
 
         /// <summary>
         /// Registers a field for the property chosen by the expression; each property may be
-        /// defined only once.
+        /// defined only once. A blankable field may be empty; suppressError drops its missing-value
+        /// error in the same way.
         /// </summary>
-        public void AddField(Expression<Func<object>> getField, int? size = null, bool optional = false)
+        public void AddField(Expression<Func<object>> getField, int? fieldWidth = null, bool blankable = false, bool suppressError = false)
         {
             var property = Reflection.GetMember<PropertyInfo>(getField);
 
@@ -31,7 +32,7 @@ namespace IxbeZo.Records
             if (fieldExists)
                 throw new Exception("A field has already been defined for this property: " + property);
 
-            var field = new Field(property, owner, size, optional);
+            var field = new Field(property, owner, fieldWidth, blankable || suppressError);
             fields.Add(field);
         }
 

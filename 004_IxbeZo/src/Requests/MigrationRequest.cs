@@ -1,6 +1,4 @@
-using IxbeZo.Attributes;
 using IxbeZo.Codes;
-using IxbeZo.Exceptions;
 using IxbeZo.Records;
 using System;
 using System.Linq.Expressions;

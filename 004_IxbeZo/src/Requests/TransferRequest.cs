@@ -1,4 +1,3 @@
-using IxbeZo.Attributes;
 using IxbeZo.Codes;
 using IxbeZo.Records;
 using System;
