@@ -4,8 +4,7 @@ using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using SimpleInjector;
-using SimpleInjector.Extensions;
-using SimpleInjector.Extensions.LifetimeScoping;
+using SimpleInjector.Lifestyles;
 
 namespace TasksAndInstances
 {
@@ -116,7 +115,7 @@ namespace TasksAndInstances
         /// </summary>
         private void CallTheContainer()
         {
-            using (container.BeginLifetimeScope())
+            using (ThreadScopedLifestyle.BeginScope(container))
             {
                 // A value from 0 to 99: 76 to 99, about 24 percent, publishes all three events; 71
                 // to 75, about 5 percent, only sleeps; 0 to 70, about 71 percent, publishes the X
@@ -154,30 +153,25 @@ namespace TasksAndInstances
         {
             container = new Container();
             // Must be called before any BeginLifetimeScope on this container.
-            container.EnableLifetimeScoping();
+            container.Options.DefaultScopedLifestyle = new ThreadScopedLifestyle();
 
             // Scans the assembly that holds ISubscriber<>, taking only closed types, non-public
             // ones included.
-            var types = container.GetTypesToRegister(typeof(ISubscriber<>), AccessibilityOption.AllTypes, Assembly.GetAssembly(typeof(ISubscriber<>)))
+            var types = container.GetTypesToRegister(typeof(ISubscriber<>), new[] { Assembly.GetAssembly(typeof(ISubscriber<>)) })
                 .ToList();
             // Each concrete subscriber is also registered on its own, so it can be resolved
             // directly by its type.
             types.ForEach(type => container.Register(type));
 
-            // Adds the open generic subscribers to the collection for every closed
-            // ISubscriber<Wrapper<T>>.
-            container.RegisterAllOpenGeneric(typeof(ISubscriber<>),
-                typeof(Subscriber1<>), typeof(Subscriber2<>), typeof(Subscriber3<>), typeof(Subscriber4<>));
-
-            // The open generic types join the list so they are included in the closed collection
-            // registration below as well.
+            // The open generic types join the list, so the collection registration below adds them
+            // to the collection for every closed ISubscriber<Wrapper<T>>.
             types.Add(typeof(Subscriber1<>));
             types.Add(typeof(Subscriber2<>));
             types.Add(typeof(Subscriber3<>));
             types.Add(typeof(Subscriber4<>));
 
             // Registers one collection per closed ISubscriber<> built from the listed types.
-            container.RegisterManyForOpenGeneric(typeof(ISubscriber<>), container.RegisterAll, types);
+            container.Collection.Register(typeof(ISubscriber<>), types);
 
             container.Register<ISubscriptionService, EventSubscriptions>();
             container.Register<IEventPublisher, EventPublisher>();

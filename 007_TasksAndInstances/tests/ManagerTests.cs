@@ -1,0 +1,70 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using SimpleInjector;
+
+namespace TasksAndInstances.Tests
+{
+    [TestClass]
+    public class ManagerTests
+    {
+        [TestMethod]
+        public void RunsPrintCountsAndTheContainerIsRebuilt()
+        {
+            var output = new StringWriter();
+            var originalOut = Console.Out;
+            Console.SetOut(TextWriter.Synchronized(output));
+            try
+            {
+                var manager = new Manager();
+                manager.Configure();
+                manager.Start();
+
+                var watch = Stopwatch.StartNew();
+                while (!output.ToString().Contains("20" + Environment.NewLine) && watch.Elapsed < TimeSpan.FromMinutes(2))
+                    Thread.Sleep(100);
+            }
+            finally
+            {
+                Console.SetOut(originalOut);
+            }
+
+            var lines = output.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
+            CollectionAssert.Contains(lines, "20");
+            // Only counts are printed; an exception would have printed its message.
+            Assert.IsTrue(lines.All(line => long.TryParse(line, out var count) && count % 10 == 0), string.Join(Environment.NewLine, lines));
+        }
+
+        [TestMethod]
+        public void EachWrapperReachesItsOwnSubscribersAndTheFourGenericOnes()
+        {
+            var manager = new Manager();
+            manager.Configure();
+            var container = (Container)typeof(Manager).GetField("container", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
+
+            Type[] Receivers<T>() where T : Base =>
+                container.GetAllInstances<ISubscriber<Wrapper<T>>>().Select(subscriber => subscriber.GetType()).ToArray();
+            var generic = new[] { typeof(Subscriber1<>), typeof(Subscriber2<>), typeof(Subscriber3<>), typeof(Subscriber4<>) };
+
+            CollectionAssert.AreEquivalent(generic.Select(type => type.MakeGenericType(typeof(Z))).ToArray(), Receivers<Z>());
+
+            var y = Receivers<Y>();
+            Assert.AreEqual(13, y.Length);
+            CollectionAssert.IsSubsetOf(new[] { typeof(SubscriberY1), typeof(SubscriberY9), typeof(Subscriber4<Y>) }, y);
+
+            var closedX = typeof(Manager).Assembly.GetTypes()
+                .Where(type => !type.IsAbstract && !type.IsGenericTypeDefinition && typeof(ISubscriber<Wrapper<X>>).IsAssignableFrom(type))
+                .ToArray();
+            var x = Receivers<X>();
+            CollectionAssert.AreEquivalent(closedX.Concat(generic.Select(type => type.MakeGenericType(typeof(X)))).ToArray(), x);
+            CollectionAssert.Contains(x, typeof(MillionsOfSubscribersX322));
+
+            // Every subscriber class can also be resolved on its own.
+            Assert.IsInstanceOfType(container.GetInstance(typeof(MillionsOfSubscribersY1)), typeof(MillionsOfSubscribersY1));
+        }
+    }
+}
