@@ -19,9 +19,9 @@ namespace SystemTests
             {
                 c = new Container();
 
-                // RegisterSingle makes the factory run at most once per container, so each
+                // RegisterSingleton makes the factory run at most once per container, so each
                 // container keeps one shared Database.
-                c.RegisterSingle<Database>(() => new Database());
+                c.RegisterSingleton<Database>(() => new Database());
             }
 
             c.GetInstance<Database>();

@@ -4,9 +4,11 @@ using System.Data;
 using IxbeZo.Requests;
 using IxbeZo.Records;
 using IxbeZo.Codes;
+using IxbeZo.Services;
 using NPoco;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using FluentAssertions;
+using SqlServerStandIn;
 
 namespace SystemTests
 {
@@ -19,10 +21,12 @@ namespace SystemTests
     {
       private IDatabase database;
 
+      public TestContext TestContext { get; set; }
+
       [TestInitialize]
       public void ConnectToDatabase()
       {
-        database = new Database(@"server=devsql.example; database=ct_testdb; Integrated Security=True;", DatabaseType.SqlServer2008);
+        database = new NPoco.Database((string)TestContext.Properties["ConnectionString"], DatabaseType.SqlServer2008, StandInProviderFactory.Instance);
         database.BeginTransaction(IsolationLevel.Serializable);
       }
 
@@ -49,6 +53,11 @@ namespace SystemTests
           // transaction.
           return new Dao(this.database);
         }
+      }
+
+      public Service Service
+      {
+        get { return new Service(this.database); }
       }
 
       public static Request MakeRequest()

@@ -77,6 +77,11 @@ namespace IxbeZo.Codes
     ///   <para>V14 – Voice on the NBN Data</para>
     /// </summary>
     VoiceOnTheNbnData = 14,
+
+    /// <summary>
+    ///   <para>Dalvedor RSP code</para>
+    /// </summary>
+    DalvedorRspCode = 15,
     
     /// <summary>
     /// AllPrimary and AllPrimary2 carry no description; treat their meaning as defined only by the

@@ -173,8 +173,9 @@ namespace IxbeZo.Data
 
     private WnoFile Map(AdviceFileDto dto)
     {
-      // Each advice row becomes a Response; a file with no advice rows yields an empty body.
-      return new WnoFile(Map((FileDto)dto), dto.Advice.Select(Map<Response>));
+      // Each advice row becomes a Response; a file with no advice rows, whose list NPoco leaves
+      // null, yields an empty body.
+      return new WnoFile(Map((FileDto)dto), (dto.Advice ?? Enumerable.Empty<AdviceDto>()).Select(Map<Response>));
     }
   }
 }
