@@ -39,8 +39,9 @@ namespace Console
 
             hostWithSimpleInjector.Open();
             host.Open();
-            // Keeps the process and both hosts alive until a key is pressed.
-            System.Console.ReadKey();
+            // Keeps the process and both hosts alive until a key is pressed. Mono's ReadKey does not
+            // wait on a piped standard input, so there the first character read ends it.
+            if (System.Console.IsInputRedirected) System.Console.Read(); else System.Console.ReadKey();
         }
     }
 }
