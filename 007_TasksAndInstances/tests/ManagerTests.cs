@@ -18,23 +18,29 @@ namespace TasksAndInstances.Tests
             var output = new StringWriter();
             var originalOut = Console.Out;
             Console.SetOut(TextWriter.Synchronized(output));
+            string[] lines;
             try
             {
                 var manager = new Manager();
                 manager.Configure();
                 manager.Start();
 
+                // Runs complete on several tasks at once, so a printed count may repeat or skip a
+                // ten; 20 or more means the container was rebuilt at least once.
                 var watch = Stopwatch.StartNew();
-                while (!output.ToString().Contains("20" + Environment.NewLine) && watch.Elapsed < TimeSpan.FromMinutes(2))
+                do
+                {
                     Thread.Sleep(100);
+                    lines = output.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
+                }
+                while (!lines.Any(line => long.TryParse(line, out var count) && count >= 20) && watch.Elapsed < TimeSpan.FromMinutes(2));
             }
             finally
             {
                 Console.SetOut(originalOut);
             }
 
-            var lines = output.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
-            CollectionAssert.Contains(lines, "20");
+            Assert.IsTrue(lines.Any(line => long.TryParse(line, out var count) && count >= 20), "No count of 20 or more was printed.");
             // Only counts are printed; an exception would have printed its message.
             Assert.IsTrue(lines.All(line => long.TryParse(line, out var count) && count % 10 == 0), string.Join(Environment.NewLine, lines));
         }
