@@ -70,6 +70,11 @@ namespace IxbeZo.Tests
             var error = Assert.ThrowsException<ValidationResultException>(() => RecordFactory.Default.Parse<TransferRequest>(malformed));
             Assert.IsTrue(error.ByField()["SPRecordSequence"].Any(invalid => invalid.GetType() == typeof(FieldValueInvalidException)));
 
+            var header = new Header { FileCreationDate = new DateTime(2024, 3, 5), FileSequenceNumber = 7, OriginatingSP = "abc", ReceivingSP = "xyz" }.Serialise();
+            var wrongIdentifier = header.Substring(0, 20) + "X" + header.Substring(21);
+            error = Assert.ThrowsException<ValidationResultException>(() => RecordFactory.Default.Parse<Header>(wrongIdentifier));
+            Assert.AreEqual("FileIdentifier", error.GetValidationExceptions().Single().Field);
+
             Assert.ThrowsException<RecordTypeException>(() => RecordFactory.Default.Parse<Record>("98" + serialised.Substring(2)));
             Assert.ThrowsException<RecordTypeException>(() => RecordFactory.Default.Parse<StatusRequest>(serialised));
         }
