@@ -16,15 +16,6 @@ namespace SqlServerStandIn
         private SqliteConnection sqlite;
         private StandInTransaction transaction;
 
-        public StandInConnection()
-        {
-        }
-
-        public StandInConnection(string connectionString)
-        {
-            ConnectionString = connectionString;
-        }
-
         public override string ConnectionString { get; set; }
 
         public override string Database => Setting("Database");

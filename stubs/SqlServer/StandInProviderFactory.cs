@@ -6,16 +6,12 @@ using System.Data.Common;
 namespace SqlServerStandIn
 {
     /// <summary>
-    /// Hands out the stand-in's connections, commands and parameters.
+    /// Hands out the stand-in's connections; they make its commands and parameters.
     /// </summary>
     public sealed class StandInProviderFactory : DbProviderFactory
     {
         public static readonly StandInProviderFactory Instance = new StandInProviderFactory();
 
         public override DbConnection CreateConnection() => new StandInConnection();
-
-        public override DbCommand CreateCommand() => new StandInCommand();
-
-        public override DbParameter CreateParameter() => new StandInParameter();
     }
 }
