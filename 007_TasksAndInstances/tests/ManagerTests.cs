@@ -19,6 +19,7 @@ namespace TasksAndInstances.Tests
             var originalOut = Console.Out;
             Console.SetOut(TextWriter.Synchronized(output));
             string[] lines;
+            bool ReachedTwenty() => lines.Any(line => long.TryParse(line, out var count) && count >= 20);
             try
             {
                 var manager = new Manager();
@@ -33,14 +34,14 @@ namespace TasksAndInstances.Tests
                     Thread.Sleep(100);
                     lines = output.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
                 }
-                while (!lines.Any(line => long.TryParse(line, out var count) && count >= 20) && watch.Elapsed < TimeSpan.FromMinutes(2));
+                while (!ReachedTwenty() && watch.Elapsed < TimeSpan.FromMinutes(2));
             }
             finally
             {
                 Console.SetOut(originalOut);
             }
 
-            Assert.IsTrue(lines.Any(line => long.TryParse(line, out var count) && count >= 20), "No count of 20 or more was printed.");
+            Assert.IsTrue(ReachedTwenty(), "No count of 20 or more was printed.");
             // Only counts are printed; an exception would have printed its message.
             Assert.IsTrue(lines.All(line => long.TryParse(line, out var count) && count % 10 == 0), string.Join(Environment.NewLine, lines));
         }
