@@ -20,7 +20,8 @@ namespace IxbeZo
 
         public override bool IsEmpty(Enum value)
         {
-            return numeric.IsEmpty(value);
+            // As in Serialise: an enum never equals a number, so its underlying value is compared.
+            return numeric.IsEmpty((ValueType) Convert.ChangeType(value, Enum.GetUnderlyingType(enumType)));
         }
 
         public override string Serialise(Enum rawValue)

@@ -39,7 +39,7 @@ namespace IxbeZo.Tests
         {
             var request = MakeTransfer();
             request.ServiceNumber = null;
-            request.WholesaleRedirectionGroupCode = 0;
+            request.WholesaleRedirectionGroupCode = (WholesaleRedirectionGroupCode)77;
 
             var error = Assert.ThrowsException<ValidationResultException>(() => request.Serialise());
 

@@ -91,6 +91,13 @@ namespace IxbeZo.Tests
 
             response.ResponseCode = StatusRequestResponseCode.PendingFurtherInvestigation;
             CollectionAssert.AreEqual(new string[0], Errors(response));
+
+            // An unset code, whether left at 0 or read as "00", is missing (the layout, then the rule).
+            var unset = new StatusResponse { SPRecordSequence = 5, ResponseDate = DateTime.Today };
+            CollectionAssert.AreEqual(new[] { "ResponseCode Missing", "ResponseCode Missing" }, Errors(unset));
+            var serialised = response.Serialise();
+            var error = Assert.ThrowsException<ValidationResultException>(() => RecordFactory.Default.Parse<StatusResponse>(serialised.Substring(0, 23) + "00" + serialised.Substring(25)));
+            Assert.IsTrue(error.GetValidationExceptions().All(e => e is FieldValueMissingException && e.Field == "ResponseCode"));
         }
 
         private static MigrationRequest MakeMigration(string addressType)
