@@ -18,19 +18,25 @@ namespace IxbeZo
             this.enumType = enumType;
         }
 
+        /// <summary>
+        /// The enum as its underlying number: an enum never equals a number, and only the number
+        /// passes the numeric type's exact-type check.
+        /// </summary>
+        private static ValueType ToNumber(Enum rawValue)
+        {
+            var type = rawValue.GetType();
+            var underlyingType = Enum.GetUnderlyingType(type);
+            return (ValueType) Convert.ChangeType(rawValue, underlyingType);
+        }
+
         public override bool IsEmpty(Enum value)
         {
-            // As in Serialise: an enum never equals a number, so its underlying value is compared.
-            return numeric.IsEmpty((ValueType) Convert.ChangeType(value, Enum.GetUnderlyingType(enumType)));
+            return numeric.IsEmpty(ToNumber(value));
         }
 
         public override string Serialise(Enum rawValue)
         {
-            var type = rawValue.GetType();
-            var underlyingType = Enum.GetUnderlyingType(type);
-            // Converting to the underlying type lets the numeric type's exact-type check pass.
-            var value = Convert.ChangeType(rawValue, underlyingType);
-            return numeric.Serialise((ValueType) value);
+            return numeric.Serialise(ToNumber(rawValue));
         }
 
         public override Enum Deserialise(string chunk)
