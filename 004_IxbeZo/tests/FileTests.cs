@@ -79,11 +79,16 @@ namespace IxbeZo.Tests
         {
             MakeFile().Save(folder);
             File.WriteAllText(Path.Combine(folder, "short"), "");
+            // An empty file or one with an unknown record, whose names parse, are invalid too, not
+            // a failure of the whole batch.
+            File.WriteAllText(Path.Combine(folder, "abcxyzW000820240305"), "");
+            File.WriteAllText(Path.Combine(folder, "abcxyzW000920240305"), "77" + new string(' ', 598) + "\r\n");
 
             var batch = WnoBatch.Load(folder);
 
             Assert.AreEqual(MakeFile().Header, batch.Files.Single().Header);
-            Assert.AreEqual(Path.Combine(folder, "short"), batch.InvalidFiles.Single().Path);
+            CollectionAssert.AreEquivalent(new[] { "short", "abcxyzW000820240305", "abcxyzW000920240305" }.Select(name => Path.Combine(folder, name)).ToArray(),
+                batch.InvalidFiles.Select(error => error.Path).ToArray());
         }
     }
 }

@@ -41,7 +41,7 @@ namespace IxbeZo.Tests
         {
             var transfer = MakeGain(ClassCode.Transfer);
             transfer.BusResIndicator = null;
-            CollectionAssert.AreEqual(new[] { "SPRecordSequence Missing", "BusResIndicator Missing", "BusResIndicator Invalid" }, Errors(transfer));
+            CollectionAssert.AreEqual(new[] { "SPRecordSequence Missing", "BusResIndicator Missing" }, Errors(transfer));
 
             CollectionAssert.AreEqual(new[] { "Locality Missing", "State Missing", "Postcode Missing" }, Errors(MakeGain(ClassCode.New)));
             CollectionAssert.AreEqual(new[] { "OldServiceNumber Missing" }, Errors(MakeGain(ClassCode.ChangeOfNumber)));
@@ -49,6 +49,8 @@ namespace IxbeZo.Tests
             var wrongIndicator = MakeGain(ClassCode.DefaultGain);
             wrongIndicator.BusResIndicator = "X";
             CollectionAssert.AreEqual(new[] { "BusResIndicator Invalid" }, Errors(wrongIndicator));
+            wrongIndicator.BusResIndicator = null;
+            CollectionAssert.AreEqual(new string[0], Errors(wrongIndicator));
         }
 
         [TestMethod]
@@ -64,8 +66,10 @@ namespace IxbeZo.Tests
             longDistanceLoss.LossCode = 2;
             CollectionAssert.AreEqual(new[] { "LossCode Invalid" }, Errors(longDistanceLoss));
 
-            var completion = new LongDistancePackageRedirectionCompletionAdvice { ServiceNumber = "0354445000", CompletionDate = DateTime.Today, ClassCode = 1 };
+            var completion = new LongDistancePackageRedirectionCompletionAdvice { ServiceNumber = "0354445000", CompletionDate = DateTime.Today, ClassCode = 8 };
             CollectionAssert.AreEqual(new[] { "SPRecordSequence Missing" }, Errors(completion));
+            completion.ClassCode = 1;
+            CollectionAssert.AreEqual(new string[0], Errors(completion));
             completion.ClassCode = 5;
             CollectionAssert.AreEqual(new[] { "ClassCode Invalid" }, Errors(completion));
 

@@ -58,8 +58,9 @@ namespace IxbeZo.Advices
             if (ClassCode.IsIn(ClassCode.ChangeOfNumber, ClassCode.MoveNewNumber) && IsEmpty(() => OldServiceNumber))
                 results.AddError(new FieldValueMissingException(() => OldServiceNumber));
 
-            // Checked for every class code, not only those that require the indicator.
-            if (!BusResIndicator.IsIn("B", "R"))
+            // A given indicator must be B or R for every class code; a blank one is left to the
+            // class code check above.
+            if (!IsEmpty(() => BusResIndicator) && !BusResIndicator.IsIn("B", "R"))
                 results.AddError(new FieldValueInvalidException(() => BusResIndicator));
         }
 

@@ -18,8 +18,8 @@ namespace IxbeZo.Advices
             // ClassCode is a plain byte here, so only 1 and 8 are accepted.
             if (!ClassCode.IsIn(classCodes))
                 results.AddError(new FieldValueInvalidException(() => ClassCode));
-            // The sequence is optional in the layout but required for class code 1.
-            if (ClassCode == 1 && IsEmpty(() => SPRecordSequence))
+            // The sequence is optional in the layout but required for class code 8, a reversal.
+            if (ClassCode == 8 && IsEmpty(() => SPRecordSequence))
                 results.AddError(new FieldValueMissingException(() => SPRecordSequence));
         }
 

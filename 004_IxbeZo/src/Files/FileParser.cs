@@ -51,7 +51,15 @@ namespace IxbeZo.Files
       // terminator fails the file.
       while (!reader.EndOfStream)
       {
-        Record previous = RecordFactory.Default.Parse(reader);
+        Record previous;
+        try
+        {
+          previous = RecordFactory.Default.Parse(reader);
+        }
+        catch (Exception ex) when (ex is RecordTypeException || ex is ValidationResultException)
+        {
+          throw new WnoFileException(this.file.FullName, "Invalid record.", ex);
+        }
         string lineEnding = reader.Read("\r\n".Length);
         if (!lineEnding.Equals("\r\n", StringComparison.Ordinal)) 
           throw new WnoFileException(this.file.FullName, "Record missing end-of-line terminator");
@@ -59,9 +67,9 @@ namespace IxbeZo.Files
         records.Add(previous);
       }
 
-      // An empty file makes First throw here before any of the custom checks run.
-      var header = FindSingle<Header>(records, records.First(), "first");
-      var trailer = FindSingle<Trailer>(records, records.Last(), "last");
+      // An empty file has no first or last record, so FindSingle reports the missing header.
+      var header = FindSingle<Header>(records, records.FirstOrDefault(), "first");
+      var trailer = FindSingle<Trailer>(records, records.LastOrDefault(), "last");
 
       var comparer = new CompositeEqualityComparer();
       if (!comparer.Equals(header.FileName, this.parsedFilename))
