@@ -61,7 +61,10 @@ namespace SandcastleDocumenter
 			{
 				i = localName.IndexOf("/");
 				if(i == -1)
-					i = localName.IndexOf('\\', 2);
+					i = localName.IndexOf('\\');
+				// A host with nothing after it is ended with a separator.
+				if(i == -1)
+					i = (localName += "/").Length - 1;
 				serverName = serverName + localName.Substring(0, i) + "/";
 				localName = localName.Substring(i + 1);
 			}
@@ -80,6 +83,8 @@ namespace SandcastleDocumenter
 				i = localName.IndexOf('/', 2);
 				if(i == -1)
 					i = localName.IndexOf('\\', 2);
+				if(i == -1)
+					i = (localName += "/").Length - 1;
 				serverName = localName.Substring(0, i) + "/";
 				localName = localName.Substring(i + 1);
 			}
@@ -88,8 +93,17 @@ namespace SandcastleDocumenter
 				i = localName.IndexOf('\\', 2);
 				if(i == -1)
 					i = localName.IndexOf('/', 2);
+				if(i == -1)
+					i = (localName += "\\").Length - 1;
 				serverName = localName.Substring(0, i) + "\\";
 				localName = localName.Substring(i + 1);
+			}
+			else if(localName.StartsWith("/") || localName.StartsWith("\\"))
+			{
+				// A single leading separator roots the path, so it is kept like a drive and ".."
+				// does not climb above it.
+				serverName = localName.Substring(0, 1);
+				localName = localName.Substring(1);
 			}
 
 			// Turn the other separator into the chosen one before splitting, so mixed paths such
@@ -181,10 +195,11 @@ namespace SandcastleDocumenter
 		/// <returns>The type's definition if found or null if not found and throwOnError is false.</returns>
 		public static System.Type GetType(string typeName, bool throwOnError, bool ignoreCase)
 		{
-			// Successful lookups are cached under the exact string given. Failed ones are not
-			// cached, so they are searched again each time.
-			if(mTypeList.ContainsKey(typeName))
-				return mTypeList[typeName];
+			// Successful lookups are cached under the exact string given and whether case was
+			// ignored. Failed ones are not cached, so they are searched again each time.
+			string key = ignoreCase + ":" + typeName;
+			if(mTypeList.ContainsKey(key))
+				return mTypeList[key];
 
 			System.Type t = null;
 
@@ -197,7 +212,7 @@ namespace SandcastleDocumenter
 				// ApplicationAssemblyFilename has been set.
 				System.Reflection.Assembly assem = System.Reflection.Assembly.GetEntryAssembly();
 				if(assem != null)
-					t = FindType(assem, typeName, ignoreCase);
+					t = FindType(assem, typeName, ignoreCase, new System.Collections.Generic.HashSet<System.Reflection.Assembly>());
 				else if(t == null && mApplicationAssemblyFilename != null)
 				{
 					System.IO.DirectoryInfo dirInfo = System.IO.Directory.GetParent(mApplicationAssemblyFilename);
@@ -210,7 +225,7 @@ namespace SandcastleDocumenter
 			}
 
 			if(t != null)
-				mTypeList[typeName] = t;
+				mTypeList[key] = t;
 			return t;
 		}
 
@@ -237,8 +252,12 @@ namespace SandcastleDocumenter
 			return null;
 		}
 
-		private static System.Type FindType(System.Reflection.Assembly assembly, string typeName, bool ignoreCase)
+		private static System.Type FindType(System.Reflection.Assembly assembly, string typeName, bool ignoreCase, System.Collections.Generic.HashSet<System.Reflection.Assembly> searched)
 		{
+			// Each assembly is searched once, so references that lead back to it end the recursion.
+			if(!searched.Add(assembly))
+				return null;
+
 			System.Type type = assembly.GetType(typeName, false, ignoreCase);
 			if(type != null)
 				return type;
@@ -246,10 +265,14 @@ namespace SandcastleDocumenter
 			System.Reflection.AssemblyName[] referencedAssemblies = assembly.GetReferencedAssemblies();
 			for(int i = 0; i < referencedAssemblies.Length; i++)
 			{
-				// Loading each reference may fail and throw; this recursion has no guard against
-				// reference cycles.
-				System.Reflection.Assembly	referencedAssembly = System.Reflection.Assembly.Load(referencedAssemblies[i]);
-				type = FindType(referencedAssembly, typeName, ignoreCase);
+				// A reference that cannot be loaded is passed over.
+				System.Reflection.Assembly	referencedAssembly;
+				try {
+					referencedAssembly = System.Reflection.Assembly.Load(referencedAssemblies[i]);
+				} catch(System.Exception) {
+					continue;
+				}
+				type = FindType(referencedAssembly, typeName, ignoreCase, searched);
 				if(type != null)
 					return type;
 			}

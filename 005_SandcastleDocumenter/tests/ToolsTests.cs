@@ -23,6 +23,12 @@ namespace SandcastleDocumenter.Tests
             Assert.AreEqual(@"..\y", Tools.ExpandPath(@"..\x\..\y"));
             Assert.AreEqual(@"a\", Tools.ExpandPath(@"a\b\..\"));
             Assert.AreEqual("http://host/q?x=a:b", Tools.ExpandPath("http://host/./q?x=a:b"));
+            // A host with nothing after it, and a single leading separator that roots the path.
+            Assert.AreEqual("http://h/", Tools.ExpandPath("http://h"));
+            Assert.AreEqual("//server/", Tools.ExpandPath("//server"));
+            Assert.AreEqual(@"\\server\", Tools.ExpandPath(@"\\server"));
+            Assert.AreEqual("/b", Tools.ExpandPath("/a/../../b"));
+            Assert.AreEqual(@"\a\b", Tools.ExpandPath(@"\a\.\b"));
         }
 
         [TestMethod]
@@ -42,10 +48,9 @@ namespace SandcastleDocumenter.Tests
         {
             Assert.AreEqual(typeof(Tools), Tools.GetType("SandcastleDocumenter.Tools"));
 
-            // Found ignoring case, the type is cached under that name, so a case-sensitive lookup
-            // of the same name finds it too.
+            // Found ignoring case, the type is not given back for a case-sensitive lookup of that name.
             Assert.AreEqual(typeof(string), Tools.GetType("system.string", false, true));
-            Assert.AreEqual(typeof(string), Tools.GetType("system.string", false, false));
+            Assert.IsNull(Tools.GetType("system.string", false, false));
 
             // A type of an assembly the entry assembly references, which Type.GetType alone misses.
             var referenced = Assembly.GetEntryAssembly().GetReferencedAssemblies()
@@ -56,6 +61,20 @@ namespace SandcastleDocumenter.Tests
 
             Assert.IsNull(Tools.GetType("No.Such.Type"));
             Assert.ThrowsException<TypeLoadException>(() => Tools.GetType("No.Such.Type", true));
+
+            // System's references include assemblies that this runtime does not ship: they are
+            // passed over, and the lookup still fails as asked.
+            var entry = Assembly.GetEntryAssembly();
+            Assembly.SetEntryAssembly(Assembly.Load("System"));
+            try
+            {
+                Assert.IsNull(Tools.GetType("No.Such.Type"));
+                Assert.ThrowsException<TypeLoadException>(() => Tools.GetType("No.Such.Type", true));
+            }
+            finally
+            {
+                Assembly.SetEntryAssembly(entry);
+            }
         }
 
         [TestMethod]
