@@ -78,12 +78,11 @@ namespace TasksAndInstances
                                 }
                                 finally
                                 {
-                                    // Incremented outside the lock while several tasks may run
-                                    // together.
-                                    loopCounter++;
-
                                     lock (taskData)
                                     {
+                                        // Raised under the lock, so tasks finishing together each
+                                        // count once and every tenth run is seen.
+                                        loopCounter++;
                                         taskData.counter--;
 
                                         // Every tenth completed run asks for a rebuild; with runs

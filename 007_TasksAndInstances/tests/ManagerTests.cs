@@ -26,9 +26,7 @@ namespace TasksAndInstances.Tests
                 manager.Configure();
                 manager.Start();
 
-                // Runs complete on several tasks at once and the counter is raised outside the lock,
-                // so a printed count may repeat, skip a ten or be past one (11); 20 or more means the
-                // container was rebuilt at least once.
+                // 20 or more means the container was rebuilt at least once.
                 var watch = Stopwatch.StartNew();
                 do
                 {
@@ -43,8 +41,9 @@ namespace TasksAndInstances.Tests
             }
 
             Assert.IsTrue(ReachedTwenty(), "No count of 20 or more was printed.");
-            // Only counts are printed; an exception would have printed its message.
-            Assert.IsTrue(lines.All(line => long.TryParse(line, out _)), string.Join(Environment.NewLine, lines));
+            // Only the tens are printed, each once and in order, though runs complete on several
+            // tasks at once; an exception would have printed its message.
+            CollectionAssert.AreEqual(lines.Select((line, index) => ((index + 1) * 10).ToString()).ToArray(), lines, string.Join(Environment.NewLine, lines));
         }
 
         [TestMethod]
