@@ -25,7 +25,18 @@ namespace Client
         private void  UsingSimpleInjectorWCFService_Click(object sender, RoutedEventArgs e)
         {
             IWCFInterface proxy = ChannelFactory<IWCFInterface>.CreateChannel(new NetTcpBinding(), new EndpointAddress("net.tcp://localhost:45454/WCFServiceUsingSimpleInjector"));
-            DateTime date = proxy.GetDateTime();
+            DateTime date;
+            try
+            {
+                date = proxy.GetDateTime();
+            }
+            catch (Exception)
+            {
+                // A failed call leaves the channel faulted, so it is aborted before the failure
+                // goes on.
+                ((IClientChannel)proxy).Abort();
+                throw;
+            }
             // Close shuts down gracefully and can itself fail, so on failure the channel is
             // aborted instead. Communication and timeout failures are swallowed because the date
             // has already been received.
@@ -58,7 +69,16 @@ namespace Client
         {
             // Port 45455 and this path select the service built without the container.
             IWCFInterface proxy = ChannelFactory<IWCFInterface>.CreateChannel(new NetTcpBinding(), new EndpointAddress("net.tcp://localhost:45455/WCFServiceNotUsingSimpleInjector"));
-            DateTime date = proxy.GetDateTime();
+            DateTime date;
+            try
+            {
+                date = proxy.GetDateTime();
+            }
+            catch (Exception)
+            {
+                ((IClientChannel)proxy).Abort();
+                throw;
+            }
             try
             {
                 ((IClientChannel)proxy).Close();
