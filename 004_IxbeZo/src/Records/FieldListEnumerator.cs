@@ -6,11 +6,11 @@ namespace IxbeZo.Records
     /// <summary>
     /// Walks a given field list. Unlike the others, it needs MoveNext before the first read.
     /// </summary>
-    public class X : IFieldEnumerator
+    public class FieldListEnumerator : IFieldEnumerator
     {
         private readonly IEnumerator<Field> fields;
 
-        public X(IEnumerable<Field> fields)
+        public FieldListEnumerator(IEnumerable<Field> fields)
         {
             this.fields = fields.GetEnumerator();
         }
