@@ -51,10 +51,10 @@ namespace IxbeZo.Files
       // terminator fails the file.
       while (!reader.EndOfStream)
       {
-        Record previous;
+        Record record;
         try
         {
-          previous = RecordFactory.Default.Parse(reader);
+          record = RecordFactory.Default.Parse(reader);
         }
         catch (Exception ex) when (ex is RecordTypeException || ex is ValidationResultException)
         {
@@ -64,7 +64,7 @@ namespace IxbeZo.Files
         if (!lineEnding.Equals("\r\n", StringComparison.Ordinal)) 
           throw new WnoFileException(this.file.FullName, "Record missing end-of-line terminator");
         
-        records.Add(previous);
+        records.Add(record);
       }
 
       // An empty file has no first or last record, so FindSingle reports the missing header.

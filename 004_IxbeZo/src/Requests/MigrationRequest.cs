@@ -88,12 +88,12 @@ namespace IxbeZo.Requests
                 // add further requirements.
                 case "LOT":
                     bool streetNameFilled = false;
-                    bool propertyNameFilled = false;
+                    bool propertyNameEmpty = false;
                     if (IsEmpty(() => ServiceAddressTypeNumber))
                         results.AddError(new FieldValueMissingException(() => ServiceAddressTypeNumber));
-                    propertyNameFilled = IsEmpty(() => ServicePropertyName);
+                    propertyNameEmpty = IsEmpty(() => ServicePropertyName);
                     streetNameFilled = !IsEmpty(() => ServiceStreetName);
-                    if (propertyNameFilled && !streetNameFilled)
+                    if (propertyNameEmpty && !streetNameFilled)
                         results.AddError(new FieldValueMissingException(() => ServiceStreetName));
                     // Once a street name is given, it needs a street type as well.
                     if (streetNameFilled && IsEmpty(() => ServiceStreetType))
