@@ -60,8 +60,8 @@ namespace IxbeZo.Files
         {
           throw new WnoFileException(this.file.FullName, "Invalid record.", ex);
         }
-        string lineEnding = reader.Read("\r\n".Length);
-        if (!lineEnding.Equals("\r\n", StringComparison.Ordinal)) 
+        string lineEnding = reader.Read(WnoFile.NewLine.Length);
+        if (!lineEnding.Equals(WnoFile.NewLine, StringComparison.Ordinal)) 
           throw new WnoFileException(this.file.FullName, "Record missing end-of-line terminator");
         
         records.Add(record);
