@@ -1,4 +1,3 @@
-using IxbeZo;
 using System;
 using System.Linq;
 

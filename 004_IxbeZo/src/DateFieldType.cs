@@ -1,4 +1,3 @@
-using IxbeZo;
 using System;
 
 namespace IxbeZo
@@ -28,8 +27,7 @@ namespace IxbeZo
 
         public override DateTime Deserialise(string chunk)
         {
-            var chunkSize = chunk.Length;
-            if (chunkSize != RequiredLength)
+            if (chunk.Length != RequiredLength)
                 throw new Exception("Wrong length");
 
             // ParseExact with a null provider uses the current culture's calendar.

@@ -25,7 +25,7 @@ namespace IxbeZo.Advices
                 results.AddError(new FieldValueMissingException(() => GainingSP));
             // A reversal must carry the sequence even though the layout marks it optional.
             if (LossCode == LossCode.Reversal && IsEmpty(() => SPRecordSequence))
-                results.AddError((new FieldValueMissingException(() => SPRecordSequence)));
+                results.AddError(new FieldValueMissingException(() => SPRecordSequence));
         }
 
         protected override void IdentifyFields(FieldFactory factory)

@@ -131,9 +131,7 @@ namespace IxbeZo.Records
         /// </summary>
         public override int GetHashCode()
         {
-            var comparer = new CompositeEqualityComparer();
-            var hash = comparer.GetHashCode(this);
-            return hash;
+            return new CompositeEqualityComparer().GetHashCode(this);
         }
 
         public override bool Equals(object obj)

@@ -80,8 +80,7 @@ namespace IxbeZo.Records
             get {
                 // The code is read as a decimal number, for example "05" gives 5. Values above 255
                 // fail.
-                var decode = byte.Parse(code);
-                return typeCache[decode];
+                return typeCache[byte.Parse(code)];
             }
         }
     }

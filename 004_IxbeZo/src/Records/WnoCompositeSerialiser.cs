@@ -10,8 +10,7 @@ namespace IxbeZo.Records
             var serialisedFields = from field in composite.GetOrderedFields()
                                    select field.Serialise();
 
-            var combinedString = string.Join(string.Empty, serialisedFields);
-            return combinedString;
+            return string.Join(string.Empty, serialisedFields);
         }
     }
 }
