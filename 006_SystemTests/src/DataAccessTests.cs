@@ -62,25 +62,23 @@ namespace SystemTests
 
       public static Request MakeRequest()
       {
-        var request = new TransferRequest
+        return new TransferRequest
         {
           SPRecordSequence = 1,
           ServiceNumber = "0354445000",
           WholesaleRedirectionGroupCode = WholesaleRedirectionGroupCode.DalvedorRspCode,
           CADate = DateTime.Today
         };
-        return request;
       }
 
       public static Header MakeFile()
       {
-        var file = new Header
+        return new Header
         {
           FileCreationDate = DateTime.Today,
           OriginatingSP = "one",
           ReceivingSP = "two"
         };
-        return file;
       }
 
       /// <summary>

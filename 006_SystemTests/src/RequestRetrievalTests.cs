@@ -30,8 +30,8 @@ namespace SystemTests
     {
       var request = MakeRequest();
       Dao.Create(request, DateTime.Today);
-      var request2 = Dao.TryFindRequest(request.SPRecordSequence);
-      request2.Should().Be(request);
+      var fetchedRequest = Dao.TryFindRequest(request.SPRecordSequence);
+      fetchedRequest.Should().Be(request);
     }
   }
 }

@@ -4,7 +4,6 @@ using IxbeZo.Advices;
 using IxbeZo.Records;
 using IxbeZo.Files;
 using FluentAssertions;
-using IxbeZo.Responses;
 using IxbeZo.Codes;
 using IxbeZo.Data;
 
@@ -46,7 +45,7 @@ namespace SystemTests.DataAccess
       };
       // The advice is attached to the file by its sequence number, so it must match the header
       // stored in setup.
-      Dao.Create((Response)advice, fileDetails.FileSequenceNumber);
+      Dao.Create(advice, fileDetails.FileSequenceNumber);
 
       var files = Dao.GetAdviceFiles(fileDetails.FileCreationDate);
       var expected = new WnoFile(fileDetails, new[] { advice });
