@@ -29,9 +29,9 @@ namespace Console
             hostWithSimpleInjector.AddServiceEndpoint(typeof(IWCFInterface), binding, "WCFServiceUsingSimpleInjector");
             // One stateless behavior instance serves both hosts, and each dispatcher still gets
             // its own handler.
-            var bevhavior = new NLogErrorHandlerBehavior();
-            hostWithSimpleInjector.Description.Behaviors.Add(bevhavior);
-            host.Description.Behaviors.Add(bevhavior);
+            var behavior = new NLogErrorHandlerBehavior();
+            hostWithSimpleInjector.Description.Behaviors.Add(behavior);
+            host.Description.Behaviors.Add(behavior);
 
             // Verifying before Open surfaces registration errors at startup instead of on the
             // first call.
