@@ -10,7 +10,7 @@ namespace TasksAndInstances
         {
             // The result is discarded; the call only makes each subscriber do some work on the
             // event, which for a Wrapper includes its Task.Delay.
-            var s = eventMessage.ToString();
+            eventMessage.ToString();
         }
     }
 

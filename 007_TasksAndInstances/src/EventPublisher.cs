@@ -34,14 +34,14 @@ namespace TasksAndInstances
             var subscriptions = subscriptionService.GetSubscriptions<TEvent>();
             // ToList creates all subscribers before any handler runs, so a failure while resolving
             // one leaves every subscriber of that event unhandled.
-            subscriptions.ToList().ForEach(x => PublishToSubscriber(x, eventMessage));
+            subscriptions.ToList().ForEach(subscriber => PublishToSubscriber(subscriber, eventMessage));
         }
 
-        private void PublishToSubscriber<TEvent>(ISubscriber<TEvent> x, TEvent eventMessage) where TEvent : class, IEvent
+        private void PublishToSubscriber<TEvent>(ISubscriber<TEvent> subscriber, TEvent eventMessage) where TEvent : class, IEvent
         {
             // An exception from a handler stops the loop, so later subscribers of the same event
             // are skipped.
-            x.Handle(eventMessage);
+            subscriber.Handle(eventMessage);
         }
     }
 }

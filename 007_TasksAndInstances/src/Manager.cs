@@ -30,7 +30,7 @@ namespace TasksAndInstances
         /// </summary>
         public void Start()
         {
-            var task = Task.Factory.StartNew(() =>
+            Task.Factory.StartNew(() =>
             {
                 while (true)
                 {
@@ -70,9 +70,9 @@ namespace TasksAndInstances
                                     // appears.
                                     if (e is AggregateException)
                                     {
-                                        foreach (var tx in (e as AggregateException).InnerExceptions)
+                                        foreach (var innerException in (e as AggregateException).InnerExceptions)
                                         {
-                                            Console.WriteLine(tx.Message);
+                                            Console.WriteLine(innerException.Message);
                                         }
                                     }
                                 }
